@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/*
+ * FPS Script to calculate FPS
+ */
+public class FPSScript : MonoBehaviour
+{
+	public void OnGUI()
+	{
+	}
+	
+	public void FixedUpdate()
+	{
+        // Any nonzero assignment adds one fixedDeltaTime instead of storing the value.
+        XGUIAbstract.timePassed++;
+	}
+}
