@@ -29,6 +29,7 @@ public class JStore : MonoBehaviour
         checkLocks();
         string key = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
         GoogleIAB.init(key);
+        GoogleIAB.queryInventory(new string[] { "com.daldalor.sniperterrorist.noads", "com.daldalor.sniperterrorist.10kcash", "com.daldalor.sniperterrorist.20kcash", "com.daldalor.sniperterrorist.40kcash", "com.daldalor.sniperterrorist.60kcash", "com.daldalor.sniperterrorist.80kcash" });
 
         GoogleIABManager.purchaseSucceededEvent += purchaseSucceededEvent;
         GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;

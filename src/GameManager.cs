@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour {
+
+	public bool LevelFailed;
+	public bool LevelCompleted;
+}
