@@ -7,6 +7,7 @@ public class FPSScript : MonoBehaviour
 {
 	public void OnGUI()
 	{
+		XGUI.xLabelFPS();
 	}
 	
 	public void FixedUpdate()

@@ -242,4 +242,12 @@ public class GameTests
 		Assert.False(manager.LevelFailed);
 		Assert.NotNull(GameObject.Find("Bomber"));
 	}
+
+	[Fact]
+	public void FpsLabelShowsTheFrameRate()
+	{
+		new GameObject("FPS").AddComponent<FPSScript>();
+		Engine.Run(2.1f);
+		Assert.Equal(50, Math.Round(float.Parse(Assert.Single(Engine.Labels))));
+	}
 }
