@@ -100,7 +100,7 @@ public static class Scenes
 		return o;
 	}
 
-	static Enemy Person(string name, float x, float z)
+	public static Enemy Person(string name, float x, float z)
 	{
 		var o = Place(name, x, z);
 		o.AddComponent<NavMeshAgent>();

@@ -210,7 +210,7 @@ public class GameTests
 		var elsewhere = new GameObject("Elsewhere");
 		elsewhere.transform.position = new Vector3(50, 0, 0);
 		crowd.AllTargets = new[] { target };
-		crowd.AllPeople = new[] { Person(), Person() };
+		crowd.AllPeople = new[] { Scenes.Person("Person1", 0, 0), Scenes.Person("Person2", 0, 0) };
 		Engine.Frame();
 		crowd.AllPeople[1].GetComponent<NavMeshAgent>().enabled = false;
 		crowd.AllPeople[0].Target = elsewhere;
@@ -218,13 +218,6 @@ public class GameTests
 		Engine.Frame();
 		Assert.Same(target, crowd.AllPeople[0].Target);
 		Assert.Same(elsewhere, crowd.AllPeople[1].Target);
-	}
-
-	static Enemy Person()
-	{
-		var o = new GameObject("Person");
-		o.AddComponent<NavMeshAgent>();
-		return o.AddComponent<Enemy>();
 	}
 
 	[Fact]
