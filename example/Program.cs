@@ -19,10 +19,11 @@ while ((line = Console.ReadLine()) != null)
 		case "click": Engine.Click(float.Parse(w[1]), float.Parse(w[2])); break;
 		case "wait": Engine.Run(float.Parse(w[1])); break;
 		case "pause": Engine.Broadcast("OnApplicationPause", true); break;
+		case "resume": Engine.Broadcast("OnApplicationPause", false); break;
 		case "install": Engine.Installed.Add(w[1]); break;
 		case "show": Scenes.Show(); break;
 		case null: break;
-		default: Console.WriteLine("commands: click X Y, wait S, pause, install ID, show"); break;
+		default: Console.WriteLine("commands: click X Y, wait S, pause, resume, install ID, show"); break;
 	}
 }
 Engine.Broadcast("OnApplicationQuit");

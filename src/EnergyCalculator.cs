@@ -111,8 +111,12 @@ public class EnergyCalculator : MonoBehaviour {
 		
 	}
 
-    void OnApplicationPause()
+    void OnApplicationPause(bool pauseStatus)
 	{
+		if (!pauseStatus){//resumed: add the energy earned while away, as at start
+			Start();
+			return;
+		}
 		// Only a non-full store saves the time and schedules the refill notice, e.g. 7 of 10 gives
 		// 3*120 = 360 s.
 		if (PlayerPrefs.GetInt("Energy")<EnergyLevel){

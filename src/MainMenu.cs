@@ -85,7 +85,6 @@ public class MainMenu : MonoBehaviour {
             if (Store.GetScreenRect().Contains(Input.mousePosition))
             {
                 AudioSource.PlayClipAtPoint((AudioClip)Resources.Load("Button") as AudioClip, GameObject.FindGameObjectWithTag("MainCamera").transform.position);
-                AudioSource.PlayClipAtPoint((AudioClip)Resources.Load("Button") as AudioClip, GameObject.FindGameObjectWithTag("MainCamera").transform.position);
                 Application.LoadLevel("Store");
             }
             if (mGames.GetScreenRect().Contains(Input.mousePosition))

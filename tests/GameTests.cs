@@ -54,7 +54,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void PauseBelowFullSchedulesTheRefillAndStoresTheTime()
+	public void PauseBelowFullSchedulesTheRefillAndResumeAddsTheEnergyEarnedAway()
 	{
 		PlayerPrefs.SetInt("Energy", 7);
 		Energy();
@@ -64,6 +64,10 @@ public class GameTests
 		Assert.Equal(1, Count("notification 1 in 360 s"));
 		var stored = DateTime.FromBinary(long.Parse(PlayerPrefs.GetString("sysString")));
 		Assert.True((DateTime.Now - stored).TotalSeconds < 5);
+
+		PlayerPrefs.SetString("sysString", DateTime.Now.AddSeconds(-250).ToBinary().ToString());
+		Engine.Broadcast("OnApplicationPause", false);
+		Assert.Equal(9, PlayerPrefs.GetInt("Energy"));
 	}
 
 	[Fact]
@@ -117,7 +121,7 @@ public class GameTests
 		Assert.Equal(0, Count("play Button"));
 		Engine.Click(134, 304);
 		Assert.Equal("Store", loaded);
-		Assert.Equal(2, Count("play Button"));
+		Assert.Equal(1, Count("play Button"));
 	}
 
 	[Fact]
