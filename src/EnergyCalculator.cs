@@ -16,7 +16,7 @@ public class EnergyCalculator : MonoBehaviour {
 	private DateTime currentDate;//time at calc
 	private DateTime oldDate; //time when closed the app
 	
-	private int TotalMinutes;
+	private int TotalSeconds;
 	
 	public string CountDownTimer;
 	public int Timer=0;
@@ -47,21 +47,21 @@ public class EnergyCalculator : MonoBehaviour {
 		}
 		
 		currentDate=System.DateTime.Now;//get time
-		long TheLong;
+		long TheOldTime;
 		// With no stored time the current time is used, so the span is zero and no energy is
 		// added.
-		if (!long.TryParse(PlayerPrefs.GetString("sysString"), out TheLong)){//no stored time yet
-			TheLong=currentDate.ToBinary();
+		if (!long.TryParse(PlayerPrefs.GetString("sysString"), out TheOldTime)){//no stored time yet
+			TheOldTime=currentDate.ToBinary();
 		}
-	    oldDate=DateTime.FromBinary(TheLong);
+	    oldDate=DateTime.FromBinary(TheOldTime);
 		var TheSpan=currentDate.Subtract(oldDate);
 		
 		//Calculate Seconds and get Energy.
-		TotalMinutes=Mathf.RoundToInt((float)TheSpan.TotalSeconds);//period arrived in seconds
+		TotalSeconds=Mathf.RoundToInt((float)TheSpan.TotalSeconds);//period arrived in seconds
 			// Integer division drops the partial period, e.g. 250 s / 120 = 2 units; the result is
 			// clamped to 0..EnergyLevel.
-			var TheNo=Mathf.Clamp(PlayerPrefs.GetInt("Energy")+Mathf.RoundToInt(TotalMinutes/Period),0,EnergyLevel);
-			PlayerPrefs.SetInt("Energy",TheNo);
+			var TheEnergy=Mathf.Clamp(PlayerPrefs.GetInt("Energy")+Mathf.RoundToInt(TotalSeconds/Period),0,EnergyLevel);
+			PlayerPrefs.SetInt("Energy",TheEnergy);
 		
 		// Resets the reference time so the same span is not counted again on the next start.
 		PlayerPrefs.SetString("sysString",System.DateTime.Now.ToBinary().ToString());//store last time in energy manager.in case th game isnt closed.
