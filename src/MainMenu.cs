@@ -74,17 +74,17 @@ public class MainMenu : MonoBehaviour {
         {
             if (Play.GetScreenRect().Contains(Input.mousePosition))
             {
-                AudioSource.PlayClipAtPoint((AudioClip)Resources.Load("Button") as AudioClip, GameObject.FindGameObjectWithTag("MainCamera").transform.position);
+                AudioSource.PlayClipAtPoint((AudioClip)Resources.Load("Button"), GameObject.FindGameObjectWithTag("MainCamera").transform.position);
                 Application.LoadLevel("Upgrade");
             }
             if (Settings.GetScreenRect().Contains(Input.mousePosition))
             {
-                AudioSource.PlayClipAtPoint((AudioClip)Resources.Load("Button") as AudioClip, GameObject.FindGameObjectWithTag("MainCamera").transform.position);
+                AudioSource.PlayClipAtPoint((AudioClip)Resources.Load("Button"), GameObject.FindGameObjectWithTag("MainCamera").transform.position);
                 Application.LoadLevel("Settings");
             }
             if (Store.GetScreenRect().Contains(Input.mousePosition))
             {
-                AudioSource.PlayClipAtPoint((AudioClip)Resources.Load("Button") as AudioClip, GameObject.FindGameObjectWithTag("MainCamera").transform.position);
+                AudioSource.PlayClipAtPoint((AudioClip)Resources.Load("Button"), GameObject.FindGameObjectWithTag("MainCamera").transform.position);
                 Application.LoadLevel("Store");
             }
             if (mGames.GetScreenRect().Contains(Input.mousePosition))
