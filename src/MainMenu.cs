@@ -30,7 +30,7 @@ public class MainMenu : MonoBehaviour {
         Play.color = Color.grey;
         Screen.fullScreen = true;
 		
-		GuiTextureSizer(BG, 800, 1280);
+		GuiTextureSizer(BG, buildTexPageWidth, buildTexPageHeight);
 		GuiTextureSizer(Settings, 98, 98);
 		GuiTextureSizer(mGames, 139, 81);
 		GuiTextureSizer(Store, 108, 96);
