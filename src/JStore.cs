@@ -88,7 +88,7 @@ public class JStore : MonoBehaviour
         checkLocks();
     }
 
-    void purchaseFailedEvent(string error, int ttt)
+    void purchaseFailedEvent(string error, int response)
     {
         onTimeclick = false;
     }
